@@ -6,6 +6,7 @@ using Microsoft.AspNetCore.Mvc;
 using System;
 using System.Threading.Tasks;
 using QuaviNia.XTime.FileSystem.File.Admin.Dtos;
+using QuaviNia.XTime.FileSystem.File.App.Dtos;
 
 namespace QuaviNia.XTime.FileSystem.File;
 

@@ -1,0 +1,9 @@
+// Stand-in for Volo.Abp.Application.Dtos.
+namespace Volo.Abp.Application.Dtos;
+
+public class PagedResultDto<T>
+{
+    public long TotalCount { get; set; }
+
+    public IReadOnlyList<T> Items { get; set; }
+}
